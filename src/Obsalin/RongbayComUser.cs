@@ -1,0 +1,7 @@
+namespace Obsalin
+{
+    public class RongbayComUser
+    {
+        public RongbayComUserData data { get; set; }
+    }
+}
