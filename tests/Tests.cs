@@ -94,6 +94,11 @@ public class PluginTests
         Find<TextBox>(dialog, "IntervalListMin").Text = "0";
         Find<TextBox>(dialog, "IntervalDetailMax").Text = "9";
         Find<CheckBox>(dialog, "IsSaveOnlyHasPhone").Checked = true;
+        Find<TextBox>(dialog, "IntervalListMax").Text = "abc";
+        Find<Button>(dialog, "btnOK").PerformClick();
+        Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+        Assert.NotEqual("alice", session.Cfg.Username);
+        Find<TextBox>(dialog, "IntervalListMax").Text = "5";
         Find<Button>(dialog, "btnOK").PerformClick();
 
         Assert.Equal(DialogResult.OK, dialog.DialogResult);

@@ -90,6 +90,8 @@ namespace Obsalin
                 if (IntervalDetailMin.Text == "" + SERT("欲", 226061058)) IntervalDetailMin.Text = SERT("湗", 1893625446);
                 if (IntervalDetailMax.Text == "" + SERT("욨", 916375192)) IntervalDetailMax.Text = SERT("랟", 1239725994);
                 if (StringHelper.Right(FilterUrls.Text, 1) == "" + SERT("麏", 232300275)) { FilterUrls.Text = StringHelper.Left(this.FilterUrls.Text, this.FilterUrls.Text.Length - 1); };
+                foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
+                    if (!int.TryParse(box.Text, out _)) { this.DialogResult = DialogResult.None; this.ShowWarningTip(LblInterval.Text + ": " + box.Text); return; }
                 I = 3;
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
@@ -101,7 +103,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMin = Convert.ToInt32(this.IntervalDetailMin.Text);
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(this.IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = this.FilterUrls.Text;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             } catch (Exception Ex) { App.Debug($"[FrmSetting.btnOK_Click.I:{I}] : {Ex.Message}", SERT("诱诖诞诗", 1388415928)); }
         }
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)

@@ -5,7 +5,11 @@ using System.Windows.Forms;
 
 namespace Sunny.UI
 {
-    public class UIForm : Form { }
+    public class UIForm : Form
+    {
+        /// <summary>Shows a short notice over the window without waiting for the user.</summary>
+        public void ShowWarningTip(string text) => new ToolTip().Show(text, this, 10, 10, 3000);
+    }
 
     /// <summary>A dialog with OK and Cancel at the bottom.</summary>
     public class UIEditForm : UIForm
@@ -14,13 +18,17 @@ namespace Sunny.UI
         protected Button btnCancel = new Button { Name = "btnCancel", Text = "Cancel" };
         public event EventHandler ButtonOkClick;
         public bool IsOK { get; private set; }
+        private bool stay;
+
+        /// <summary>Set to None by the OK handler, it keeps the dialog open.</summary>
+        public new DialogResult DialogResult { get => base.DialogResult; set { stay = value == DialogResult.None; base.DialogResult = value; } }
 
         public UIEditForm()
         {
             var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             bar.Controls.AddRange(new Control[] { btnCancel, btnOK });
             Controls.Add(bar);
-            btnOK.Click += (s, e) => { ButtonOkClick?.Invoke(this, e); IsOK = true; DialogResult = DialogResult.OK; Close(); };
+            btnOK.Click += (s, e) => { stay = false; ButtonOkClick?.Invoke(this, e); if (stay) return; IsOK = true; DialogResult = DialogResult.OK; Close(); };
             btnCancel.Click += (s, e) => { DialogResult = DialogResult.Cancel; Close(); };
         }
     }
