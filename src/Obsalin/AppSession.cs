@@ -24,49 +24,49 @@ namespace Obsalin
         /// so only the matching public properties show up there.
         /// </summary>
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string ar;
+        private string code;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string at;
+        private string name;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string au;
+        private string lastProcess;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string av;
+        private string searchKeyword;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string aw;
+        private string category;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int ax;
+        private int targetLimit;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool ay;
+        private bool isDebug;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool az;
+        private bool isLoadImage;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int ba;
+        private int page;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bb;
+        private int scrollKe;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool bc;
+        private bool isProcessing;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool bd;
+        private bool isStopScroll;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private AppSettings be;
+        private AppSettings cfg;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<LeadTarget> bf;
+        private List<LeadTarget> targets;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<Lead> bg;
+        private List<Lead> results;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<Log> bh;
+        private List<Log> logs;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<string> bi;
+        private List<string> listIds;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<string> bj;
+        private List<string> listIdsStr;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bk;
+        private int jmlInsert;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bl;
+        private int jmlUpdate;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int bm;
+        private int jmlIgnored;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private DateTime bn;
+        private DateTime lastUpdate;
 
         /// <summary>
         /// 
@@ -74,99 +74,99 @@ namespace Obsalin
         /// 
         /// category_code
         /// </summary>
-        public string Code { get => ar; set => ar = value; }
+        public string Code { get => code; set => code = value; }
 
         /// <summary>
         /// category_name
         /// </summary>
-        public string Name { get => at; set => at = value; }
+        public string Name { get => name; set => name = value; }
 
         /// <summary>
         /// Proses terakhir dijalankan
         /// </summary>
-        public string LastProcess { get => au; set => au = value; }
+        public string LastProcess { get => lastProcess; set => lastProcess = value; }
 
         /// <summary>
         /// Starts as an empty string and is stored unchanged; this class never reads it.
         /// </summary>
-        public string SearchKeyword { get => av; set => av = value; }
+        public string SearchKeyword { get => searchKeyword; set => searchKeyword = value; }
 
         /// <summary>
         /// misal ke: https://rongbay.com/liv/livingcategory100.html
         /// </summary>
-        public string Category { get => aw; set => aw = value; }
+        public string Category { get => category; set => category = value; }
         /// <summary>
         /// target leads, default 10<br/>
         /// jika 0, maka tidak ada batasan
         /// </summary>
-        public int TargetLimit { get => ax; set => ax = value; }
+        public int TargetLimit { get => targetLimit; set => targetLimit = value; }
         /// <summary>
         /// jika true, maka menerapkan delay per action
         /// </summary>
-        public bool IsDebug { get => ay; set => ay = value; }
+        public bool IsDebug { get => isDebug; set => isDebug = value; }
         /// <summary>
         /// untuk kecepatan parsing<br/>
         /// apakah halaman webbrowser akan memuat <see langword="images"/>
         /// </summary>
-        public bool IsLoadImage { get => az; set => az = value; }
+        public bool IsLoadImage { get => isLoadImage; set => isLoadImage = value; }
         /// <summary>
         /// Action Halaman ke
         /// </summary>
-        public int Page { get => ba; set => ba = value; }
+        public int Page { get => page; set => page = value; }
         /// <summary>
         /// Action Scroll ke
         /// </summary>
-        public int ScrollKe { get => bb; set => bb = value; }
+        public int ScrollKe { get => scrollKe; set => scrollKe = value; }
         /// <summary>
         /// Tidak bisa memproses tugas baru,<br/>
         /// Jika proses lama belum done.<br/>
         /// justru menghindari sumber daya sistem yang hangus
         /// </summary>
-        public bool IsProcessing { get => bc; set => bc = value; }
+        public bool IsProcessing { get => isProcessing; set => isProcessing = value; }
         /// <summary>
         /// Admin ingin secara manual memberhentikan proses,<br/>
         /// casenya misal terlalu lama, atau dirasa perlu dihentikan tanpa retry.<br/>
         /// Jika Done, maka nggk bisa berhenti.
         /// </summary>
-        public bool IsStopScroll { get => bd; set => bd = value; }
+        public bool IsStopScroll { get => isStopScroll; set => isStopScroll = value; }
         /// <summary>
         /// Holds the same AppSettings reference the constructor received, with no null check, so
         /// changes made elsewhere to that object show up here.
         /// </summary>
-        public AppSettings Cfg { get => be; set => be = value; }
+        public AppSettings Cfg { get => cfg; set => cfg = value; }
 
 
         /// <summary>
         /// Semua yang ingin diproses, baik manual, and retry from failed
         /// </summary>
-        public List<LeadTarget> Targets { get => bf; set => bf = value; }
+        public List<LeadTarget> Targets { get => targets; set => targets = value; }
         /// <summary>
         /// hasil dari penyelesaian proses 
         /// </summary>
-        public List<Lead> Results { get => bg; set => bg = value; }
+        public List<Lead> Results { get => results; set => results = value; }
         /// <summary>
         /// hasil dari penyelesaian proses 
         /// </summary>
-        public List<Log> Logs { get => bh; set => bh = value; }
+        public List<Log> Logs { get => logs; set => logs = value; }
         /// <summary>
         /// semua AdId
         /// </summary>
-        public List<string> ListIds { get => bi; set => bi = value; }
+        public List<string> ListIds { get => listIds; set => listIds = value; }
         /// <summary>
         /// berupa string dalam array utk ditampilkan
         /// </summary>
-        public List<string> ListIdsStr { get => bj; set => bj = value; }
+        public List<string> ListIdsStr { get => listIdsStr; set => listIdsStr = value; }
         /// <summary> jumlah data baru masuk</summary>
-        public int JmlInsert { get => bk; set => bk = value; }
+        public int JmlInsert { get => jmlInsert; set => jmlInsert = value; }
         /// <summary>jumlah data telah update, baik ada data baru, means update</summary>
-        public int JmlUpdate { get => bl; set => bl = value; }
+        public int JmlUpdate { get => jmlUpdate; set => jmlUpdate = value; }
         /// <summary>jumlah data terabaikan, misal karena data belum dipenuhi</summary>
-        public int JmlIgnored { get => bm; set => bm = value; }
+        public int JmlIgnored { get => jmlIgnored; set => jmlIgnored = value; }
 
         /// <summary>
         /// akan terupdate kala Set Data
         /// </summary>
-        public DateTime LastUpdate { get => bn; set => bn = value; }
+        public DateTime LastUpdate { get => lastUpdate; set => lastUpdate = value; }
 
 
 
