@@ -14,10 +14,9 @@ internal class Module1
         if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName)
             return null;
         StringBuilder result = new StringBuilder();
-        string source = e;
-        for (int index = 0; index < source.Length; index++)
+        for (int index = 0; index < e.Length; index++)
         {
-            char current = source[index];
+            char current = e[index];
             // The cast keeps only the low 16 bits of the XOR result.
             result.Append((char)(current ^ n));
         }

@@ -67,8 +67,7 @@ namespace Obsalin
         }
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            AppSettings Cfg = new AppSettings();
-            this.SetCfg(Cfg);
+            this.SetCfg(new AppSettings());
         }
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
         {
@@ -89,7 +88,7 @@ namespace Obsalin
                 if (IntervalNextPageMax.Text == "" + SERT("ꑕ", 634496101)) IntervalNextPageMax.Text = SERT("㵗", 1370176866);
                 if (IntervalDetailMin.Text == "" + SERT("欲", 226061058)) IntervalDetailMin.Text = SERT("湗", 1893625446);
                 if (IntervalDetailMax.Text == "" + SERT("욨", 916375192)) IntervalDetailMax.Text = SERT("랟", 1239725994);
-                if (StringHelper.Right(FilterUrls.Text, 1) == "" + SERT("麏", 232300275)) { FilterUrls.Text = StringHelper.Left(this.FilterUrls.Text, this.FilterUrls.Text.Length - 1); };
+                if (StringHelper.Right(FilterUrls.Text, 1) == "" + SERT("麏", 232300275)) { FilterUrls.Text = StringHelper.Left(this.FilterUrls.Text, this.FilterUrls.Text.Length - 1); }
                 foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
                     if (!int.TryParse(box.Text, out _)) { this.DialogResult = DialogResult.None; this.ShowWarningTip(LblInterval.Text + ": " + box.Text); return; }
                 I = 3;
