@@ -30,17 +30,17 @@ namespace Obsalin
             this.LblInterval = new UILabel();
             this.LblIntervalList = new UILabel();
             this.IntervalListMin = new UITextBox();
-            this.uiLabel11 = new UILabel();
+            this.LblTo1 = new UILabel();
             this.IntervalListMax = new UITextBox();
             this.LblSecond1 = new UILabel();
             this.LblIntervalNextPage = new UILabel();
             this.IntervalNextPageMin = new UITextBox();
-            this.uiLabel7 = new UILabel();
+            this.LblTo2 = new UILabel();
             this.IntervalNextPageMax = new UITextBox();
             this.LblSecond2 = new UILabel();
             this.LblIntervalDetail = new UILabel();
             this.IntervalDetailMin = new UITextBox();
-            this.uiLabel1 = new UILabel();
+            this.LblTo3 = new UILabel();
             this.IntervalDetailMax = new UITextBox();
             this.LblSecond3 = new UILabel();
             this.BtnReset = new UISymbolButton();
@@ -66,9 +66,9 @@ namespace Obsalin
             this.LblLogin, this.LblUsername, this.Username, this.LblPassword, this.Password,
             this.LblOptions, this.IsSaveOnlyHasPhone, this.LblPhoneFormat, this.PhoneFormat,
             this.LblFilterPhoneInitial, this.FilterPhoneInitial, this.FilterPhoneInitialInfo,
-            this.LblInterval, this.LblIntervalList, this.IntervalListMin, this.uiLabel11, this.IntervalListMax, this.LblSecond1,
-            this.LblIntervalNextPage, this.IntervalNextPageMin, this.uiLabel7, this.IntervalNextPageMax, this.LblSecond2,
-            this.LblIntervalDetail, this.IntervalDetailMin, this.uiLabel1, this.IntervalDetailMax, this.LblSecond3,
+            this.LblInterval, this.LblIntervalList, this.IntervalListMin, this.LblTo1, this.IntervalListMax, this.LblSecond1,
+            this.LblIntervalNextPage, this.IntervalNextPageMin, this.LblTo2, this.IntervalNextPageMax, this.LblSecond2,
+            this.LblIntervalDetail, this.IntervalDetailMin, this.LblTo3, this.IntervalDetailMax, this.LblSecond3,
             this.BtnReset});
             this.TabOptions.Name = "TabOptions";
             // 
@@ -133,10 +133,10 @@ namespace Obsalin
             this.IntervalListMin.Location = new Point(140, 269);
             this.IntervalListMin.Name = "IntervalListMin";
             this.IntervalListMin.Size = new Size(50, 23);
-            this.uiLabel11.Location = new Point(195, 272);
-            this.uiLabel11.Name = "uiLabel11";
-            this.uiLabel11.Size = new Size(20, 23);
-            this.uiLabel11.Text = "~";
+            this.LblTo1.Location = new Point(195, 272);
+            this.LblTo1.Name = "LblTo1";
+            this.LblTo1.Size = new Size(20, 23);
+            this.LblTo1.Text = "~";
             this.IntervalListMax.Location = new Point(220, 269);
             this.IntervalListMax.Name = "IntervalListMax";
             this.IntervalListMax.Size = new Size(50, 23);
@@ -149,10 +149,10 @@ namespace Obsalin
             this.IntervalNextPageMin.Location = new Point(140, 299);
             this.IntervalNextPageMin.Name = "IntervalNextPageMin";
             this.IntervalNextPageMin.Size = new Size(50, 23);
-            this.uiLabel7.Location = new Point(195, 302);
-            this.uiLabel7.Name = "uiLabel7";
-            this.uiLabel7.Size = new Size(20, 23);
-            this.uiLabel7.Text = "~";
+            this.LblTo2.Location = new Point(195, 302);
+            this.LblTo2.Name = "LblTo2";
+            this.LblTo2.Size = new Size(20, 23);
+            this.LblTo2.Text = "~";
             this.IntervalNextPageMax.Location = new Point(220, 299);
             this.IntervalNextPageMax.Name = "IntervalNextPageMax";
             this.IntervalNextPageMax.Size = new Size(50, 23);
@@ -165,10 +165,10 @@ namespace Obsalin
             this.IntervalDetailMin.Location = new Point(140, 329);
             this.IntervalDetailMin.Name = "IntervalDetailMin";
             this.IntervalDetailMin.Size = new Size(50, 23);
-            this.uiLabel1.Location = new Point(195, 332);
-            this.uiLabel1.Name = "uiLabel1";
-            this.uiLabel1.Size = new Size(20, 23);
-            this.uiLabel1.Text = "~";
+            this.LblTo3.Location = new Point(195, 332);
+            this.LblTo3.Name = "LblTo3";
+            this.LblTo3.Size = new Size(20, 23);
+            this.LblTo3.Text = "~";
             this.IntervalDetailMax.Location = new Point(220, 329);
             this.IntervalDetailMax.Name = "IntervalDetailMax";
             this.IntervalDetailMax.Size = new Size(50, 23);
